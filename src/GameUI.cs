@@ -253,7 +253,7 @@ public class GameUI : MonoBehaviour
 		{	
 			callOnce = true;
 		PlayerPrefs.SetInt("Score", (PlayerPrefs.GetInt("Score") + game.Score));
-			lbl_missionCompleteEaring.GetComponent<Text>().text = "eArning :"+PlayerPrefs.GetInt("Score");
+			lbl_gameOverEaring.GetComponent<Text>().text = "eArning :"+PlayerPrefs.GetInt("Score");
 		}	
 		//ads
 		if(!Ad_Showing)
