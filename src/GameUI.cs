@@ -110,7 +110,10 @@ public class GameUI : MonoBehaviour
 			else
 			{
 				play = (PlayerController)FindObjectOfType(typeof(PlayerController));
-				weapon = play.GetComponent<WeaponController>();
+				if (play)
+					weapon = play.GetComponent<WeaponController>();
+				else
+					Mode = 1;
 			}
 			break;
 		case 1:	// stop
@@ -145,7 +148,7 @@ public class GameUI : MonoBehaviour
 		switch (Mode)
 		{
 		case 0:
-			if (GamePlayUIButtonManager.startGamePlay)
+			if (GamePlayUIButtonManager.startGamePlay && play)
 			{
 				pause=false;
 				gameOver.SetActive (false);
@@ -189,7 +192,8 @@ public class GameUI : MonoBehaviour
 			missionComplete.SetActive (false);
 			Paused.SetActive (true);
 			gamePlay.SetActive (false);
-			play.gameObject.GetComponent<RadarSystem>().enabled=false;
+			if(play)
+				play.gameObject.GetComponent<RadarSystem>().enabled=false;
 			break;
 		case 3:
 			lbl_outofBoundary.SetActive(false);
@@ -273,7 +277,8 @@ public class GameUI : MonoBehaviour
 		missionComplete.SetActive(true);
 		Paused.SetActive(false);
 		gamePlay.SetActive(false);
-		play.gameObject.GetComponent<RadarSystem>().enabled=false;
+		if(play)
+			play.gameObject.GetComponent<RadarSystem>().enabled=false;
 		if(!callOnce)
 		{	
 			callOnce = true;

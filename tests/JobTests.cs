@@ -187,6 +187,17 @@ public class JobTests : Play
 	}
 
 	[Fact]
+	public void PausingRightAfterTheShotDownStillEndsInGameOver ()
+	{
+		Enter ("FALCON", 3);
+		Do ("click GamePlayUIButtonManager.PlayButton");
+		for (int frame = 0; frame < 2000 && Find<PlayerController> (); frame++)
+			Do ("run 1");
+		Do ("click GamePlayUIButtonManager.PausedButton", "click GamePlayUIButtonManager.Resume", "run 40");
+		Assert.True (Shown ("GameOverPanel") && !Shown ("GamePlayPanel"));
+	}
+
+	[Fact]
 	public void LeavingThePlayAreaWarnsAndEndsTheMatchAfterTenSeconds ()
 	{
 		Enter ("FALCON", 1);
