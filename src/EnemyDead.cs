@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class EnemyDead : FlightOnDead {
-	//scorveadder
+	// points for a kill by the player
 	int ScoreAdd = 25;
 	void Start () {
 	

@@ -71,7 +71,7 @@ public class GamePlayUIButtonManager : MonoBehaviour
 			PlayerPrefs.SetInt("Pause",1);
 			PlayerPrefs.SetInt("SelectLevel",next);
 			PlayerPrefs.SetInt("Level" + (next + 1),1);
-			Loaderr();
+			ShowLoader();
 			Application.LoadLevel("Fighter" + (next + 1));
 		}
 	}
@@ -87,7 +87,7 @@ public class GamePlayUIButtonManager : MonoBehaviour
 		Time.timeScale = 1f;
 	}
 
-	void Loaderr()
+	void ShowLoader()
 	{
 		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Small);
 		Handheld.StartActivityIndicator ();

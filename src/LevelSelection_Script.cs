@@ -69,7 +69,7 @@ public class LevelSelection_Script : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",0);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter1");
 	}
 
@@ -77,7 +77,7 @@ public class LevelSelection_Script : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",1);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter2");
 	}
 
@@ -85,7 +85,7 @@ public class LevelSelection_Script : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",2);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter3");
 	}
 
@@ -93,7 +93,7 @@ public class LevelSelection_Script : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",3);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter4");
 	}
 
@@ -101,38 +101,38 @@ public class LevelSelection_Script : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",4);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter5");
 	}
 	public void Level_Selection6()
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",5);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter6");
 	}
 	public void Level_Selection7()
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",6);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter7");
 	}
 	public void Level_Selection8()
 	{
 		PlayerPrefs.SetInt("GameOverAd",1);
 		PlayerPrefs.SetInt("SelectLevel",7);
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Fighter8");
 	}
 	#endregion
 	public void Back()
 	{
-		Loaderr();
+		ShowLoader();
 		Application.LoadLevel ("Mainmenu");
 	}
 
-	void Loaderr()
+	void ShowLoader()
 	{
 		Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.InversedLarge);
 		Handheld.StartActivityIndicator ();
