@@ -11,7 +11,7 @@ public class EnemyDead : FlightOnDead {
 	{				
 		
 		// Only kills by the player's plane score points. A null killer adds nothing.
-		if( killer && killer.gameObject.GetComponent< PlayerManager >() )
+		if( killer && killer.GetComponent< PlayerManager >() )
 		{	
 			// A GameManager must exist in the scene.
 			GameManager gameplaymanager = (GameManager) FindObjectOfType (typeof(GameManager));

@@ -18,7 +18,6 @@ public class GameUI : MonoBehaviour
 	public GameObject lbl_missionCompleteEaring;
 	public GameObject lbl_outofBoundary;
 
-	string str_reload = null;
 	string str_bullets = null;
 
 
@@ -271,8 +270,7 @@ public class GameUI : MonoBehaviour
 	private IEnumerator waitForMissionComplete()
 	{
 		yield return new WaitForSeconds(1f);
-		GameManager gamemanger = (GameManager)FindObjectOfType(typeof(GameManager));
-		gamemanger.MissionComplete ();
+		game.MissionComplete ();
 		gameOver.SetActive(false);
 		missionComplete.SetActive(true);
 		Paused.SetActive(false);

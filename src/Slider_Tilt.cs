@@ -3,7 +3,6 @@ using UnityEngine.UI;
 public class Slider_Tilt : MonoBehaviour {
 	public Slider tilt_Slider;
 	public Slider touch_Slider;
-	float counter;
 
 	// Use this for initialization
 	void Start () {

@@ -20,7 +20,7 @@ public class WavePointsTrigger : MonoBehaviour {
 	
 	void OnTriggerEnter( Collider other )
 	{
-		if( other.collider.tag == "Player" ) 
+		if( other.tag == "Player" ) 
 		{counter = counter + 1;
 		// Destroy waits until the end of the frame. Disabling the collider first stops a second
 		// count.

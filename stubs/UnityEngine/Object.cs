@@ -44,7 +44,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool activeSelf { get; private set; } = true;
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public bool activeInHierarchy { get { return activeSelf && !gone && (!transform.parent || transform.parent.gameObject.activeInHierarchy); } }
@@ -88,7 +87,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-		public Collider collider { get { return gameObject.collider; } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
 	}
 
