@@ -21,6 +21,7 @@ public class Play
 		Environment.SetEnvironmentVariable ("PLAYERPREFS", Path.GetTempFileName ());
 		Engine.Held.Clear ();
 		Slider_Script.speedControler = 0;
+		WavePointsTrigger.counter = 0;
 		Engine.Start ("Mainmenu");
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules behind play: level goals and rewards, plane prices, scoring and weapons.
 public class RuleTests : Play
 {
 	[Fact]

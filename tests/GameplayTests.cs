@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/JOBS.md, played as a player plays it.
-public class JobTests : Play
+// One test a feature, played as a player plays it.
+public class GameplayTests : Play
 {
 	[Fact]
 	public void MainMenuShowsEarningsSwitchesPanelsAndKeepsTheControlScheme ()
